@@ -501,6 +501,7 @@ namespace ProductbeheerBo
             amount.Naam = "@amount";
             amount.Kolom = "amount";
             amount.Type = DbType.Double;
+            amount.Versie = DataRowVersion.Current;
             parametersUpdate.Add(amount);
 
             List<ParameterGegevens> parametersInsert = new List<ParameterGegevens>();
