@@ -1,4 +1,5 @@
 using System;
+using System.Data.Common;
 using System.Reflection;
 using ProductbeheerBo;
 using ProductbeheerInterfaces;
@@ -54,6 +55,22 @@ namespace ProductbeheerTests
             Assert.Equal(0, storage.getCustomer(9899).CustomerNumber);
 
             Assert.False(storage.inserCustomer(volledig));
+        }
+
+        [Fact]
+        public void DatabankfoutWordtDoorgegeven()
+        {
+            CustomerDataStorage storage = new CustomerDataStorage();
+            Database.Sql("RENAME TABLE customers TO customers_weg");
+            try
+            {
+                Assert.ThrowsAny<DbException>(() => storage.getCustomers());
+                Assert.ThrowsAny<DbException>(() => storage.getCustomer(9801));
+            }
+            finally
+            {
+                Database.Sql("RENAME TABLE customers_weg TO customers");
+            }
         }
     }
 }

@@ -99,5 +99,49 @@ namespace ProductbeheerTests
             rij.Delete();
             Assert.True(storage.updateDataSet(eerste, "offices"));
         }
+
+        [Fact]
+        public void BetalingVerwijderenLaatAndereBetalingStaan()
+        {
+            DataSet ds = storage.getDataSet("payments");
+            DataRow rij = voegRijToe(ds, "payments");
+            Database.Sql("REPLACE INTO payments VALUES (4241, 'test2', '2009-10-01', 1)");
+            Assert.True(storage.updateDataSet(ds, "payments"));
+
+            rij.Delete();
+            Assert.True(storage.updateDataSet(ds, "payments"));
+            Assert.Equal(1L, Database.Sql("SELECT COUNT(*) FROM payments WHERE customerNumber = 4241"));
+            Database.Sql("DELETE FROM payments WHERE customerNumber = 4241");
+        }
+
+        [Fact]
+        public void GeweigerdeOrderWordtOpnieuwBewaard()
+        {
+            Database.Sql("DELETE FROM orders WHERE orderNumber = 4241; DELETE FROM orderdetails WHERE orderNumber = 4241");
+            DataSet order = storage.getDataSet("orders");
+            DataRow orderRij = voegRijToe(order, "orders");
+            DataSet regels = storage.getDataSet("orderdetails");
+            DataRow geweigerd = regels.Tables["orderdetails"].NewRow();
+            geweigerd.ItemArray = voegRijToe(regels, "orderdetails").ItemArray;
+            geweigerd["productCode"] = "test2";
+            regels.Tables["orderdetails"].Rows.Add(geweigerd);
+            Database.Sql("INSERT INTO orderdetails VALUES (4241, 'test2', 1, 1, 1)");
+            Assert.False(storage.updateOrder(order, regels));
+
+            Database.Sql("DELETE FROM orderdetails WHERE productCode = 'test2'");
+            Assert.True(storage.updateOrder(order, regels));
+            Assert.Equal(1L, Database.Sql("SELECT COUNT(*) FROM orders WHERE orderNumber = 4241"));
+            Assert.Equal(2L, Database.Sql("SELECT COUNT(*) FROM orderdetails WHERE orderNumber = 4241"));
+
+            /*
+             * after updateOrder, a new order through updateDataSet
+             */
+            DataRow nog = order.Tables["orders"].NewRow();
+            nog.ItemArray = orderRij.ItemArray;
+            nog["orderNumber"] = 4242;
+            order.Tables["orders"].Rows.Add(nog);
+            Assert.True(storage.updateDataSet(order, "orders"));
+            Database.Sql("DELETE FROM orders WHERE orderNumber IN (4241, 4242); DELETE FROM orderdetails WHERE orderNumber = 4241");
+        }
     }
 }

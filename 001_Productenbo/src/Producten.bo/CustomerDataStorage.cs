@@ -164,6 +164,7 @@ namespace ProductbeheerBo
             catch (Exception e)
             {
                 Console.WriteLine(e.StackTrace);
+                throw;
             }
             finally
             {
@@ -208,6 +209,7 @@ namespace ProductbeheerBo
             catch (Exception e)
             {
                 Console.WriteLine(e.StackTrace);
+                throw;
             }
             finally
             {

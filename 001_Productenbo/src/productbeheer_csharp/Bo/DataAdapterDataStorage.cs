@@ -513,6 +513,8 @@ namespace ProductbeheerBo
             List<ParameterGegevens> parametersDelete = new List<ParameterGegevens>();
             customerNumber.Versie = DataRowVersion.Original;
             parametersDelete.Add(customerNumber);
+            checkNumber.Versie = DataRowVersion.Original;
+            parametersDelete.Add(checkNumber);
 
             update.Parameters = parametersUpdate;
             delete.Parameters = parametersDelete;
@@ -645,11 +647,18 @@ namespace ProductbeheerBo
             DbDataAdapter orderDetailsAdapter = adapters["orderdetails"];
             orderDetailsAdapter.InsertCommand.Connection = conn;
             orderDetailsAdapter.InsertCommand.Transaction = trans;
+            /*
+             * the rows are accepted only when the transaction commits
+             */
+            orderAdapter.AcceptChangesDuringUpdate = false;
+            orderDetailsAdapter.AcceptChangesDuringUpdate = false;
             try
             {
                 orderAdapter.Update(order, "orders");
                 orderDetailsAdapter.Update(orderLines, "orderdetails");
                 trans.Commit();
+                order.Tables["orders"].AcceptChanges();
+                orderLines.Tables["orderdetails"].AcceptChanges();
                 result = true;
             }
             catch (Exception ex)
@@ -659,6 +668,10 @@ namespace ProductbeheerBo
             }
             finally
             {
+                orderAdapter.AcceptChangesDuringUpdate = true;
+                orderDetailsAdapter.AcceptChangesDuringUpdate = true;
+                orderAdapter.InsertCommand.Transaction = null;
+                orderDetailsAdapter.InsertCommand.Transaction = null;
                 conn.Close();
             }
 
