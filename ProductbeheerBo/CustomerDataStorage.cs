@@ -277,7 +277,7 @@ namespace ProductbeheerBo
                 command.Parameters.Add(
                     createParam(command,
                                 "@salesRepEmployeeNumber",
-                                (String)null));
+                                null));
             }
             command.Parameters.Add(createParam(command, 
                                                "@creditLimit", 
